@@ -6,6 +6,7 @@ namespace java.util.regex {
         [com.ms.vjsharp.cor.JavaFlags(0)] public System.Text.RegularExpressions.Match the_match;
         [com.ms.vjsharp.cor.JavaFlags(0)] public String the_seq;
         [com.ms.vjsharp.cor.JavaFlags(0)] public bool in_find = false;
+        [com.ms.vjsharp.cor.JavaFlags(0)] public int append_pos = 0;
         
         public virtual Pattern pattern() {
             Pattern graph = this.the_pattern;
@@ -15,6 +16,7 @@ namespace java.util.regex {
         public virtual Matcher usePattern(Pattern pat) {
             this.the_pattern = pat;
             this.the_match = this.the_first_match = pat.the_regex.Match(this.the_seq);
+            this.in_find = false;
             return this;
         }
         
@@ -28,11 +30,14 @@ namespace java.util.regex {
                 this.the_match = this.the_first_match = this.the_pattern.the_regex.Match(this.the_seq);
             }
             this.in_find = false;
+            this.append_pos = 0;
             return this;
         }
         
         public virtual Matcher reset(java.lang.CharSequence newseq) {
             this.the_match = (this.the_first_match = this.the_pattern.the_regex.Match(this.the_seq = newseq.ToString()));
+            this.in_find = false;
+            this.append_pos = 0;
             return this;
         }
         
@@ -68,7 +73,7 @@ namespace java.util.regex {
         }
         
         public virtual int groupCount() {
-            int graph = this.the_match.Groups.Count;
+            int graph = this.the_pattern.the_regex.GetGroupNumbers().Length-1;
             return graph;
         }
         
@@ -91,7 +96,8 @@ namespace java.util.regex {
         
         public virtual bool find(int idx) {
             this.reset();
-            return (this.the_match = this.the_first_match = this.the_pattern.the_regex.Match(this.the_seq.Substring(idx))).Success;
+            this.in_find = true;
+            return (this.the_match = this.the_pattern.the_regex.Match(this.the_seq, idx)).Success;
         }
         
         public virtual bool lookingAt() {
@@ -102,7 +108,7 @@ namespace java.util.regex {
             if (startmatched & (endmatched = expr.EndsWith("$"))) {
                 return this.the_match.Success;
             }
-            expr = new System.Text.StringBuilder((startonly ? "" : "^")).Append(expr).Append((!endmatched ? "^" : "")).ToString();
+            expr = new System.Text.StringBuilder((startonly ? "" : "^")).Append(expr).ToString();
             return (this.the_match = new System.Text.RegularExpressions.Regex(expr, this.the_pattern.the_regex.Options).Match(this.the_seq)).Success;
         }
         
@@ -153,12 +159,15 @@ namespace java.util.regex {
         }
         
         public virtual Matcher appendReplacement(java.lang.StringBuffer sb, String r) {
+            sb.append(this.the_seq.Substring(this.append_pos, this.the_match.Index-this.append_pos));
             sb.append(this.the_match.Result(r));
+            this.append_pos = this.the_match.Index+this.the_match.Length;
             return this;
         }
         
         public virtual java.lang.StringBuffer appendTail(java.lang.StringBuffer sb) {
-            throw new java.lang.RuntimeException("Not implemented");
+            sb.append(this.the_seq.Substring(this.append_pos));
+            return sb;
         }
         
         public override string ToString() {
