@@ -36,9 +36,7 @@ namespace java.util.regex {
         
         public virtual Matcher reset(java.lang.CharSequence newseq) {
             this.the_match = (this.the_first_match = this.the_pattern.the_regex.Match(this.the_seq = newseq.ToString()));
-            this.in_find = false;
-            this.append_pos = 0;
-            return this;
+            return this.reset();
         }
         
         public virtual string group() {
