@@ -49,6 +49,10 @@ namespace tests {
             Assert.Equal("mail foo/ann, bob@bar", p.matcher("mail ann@foo, bob@bar").replaceFirst("$2/$1"));
             Assert.Equal("no mail", p.matcher("no mail").replaceAll("$2/$1"));
             Assert.Equal("no mail", p.matcher("no mail").replaceFirst("$2/$1"));
+            Matcher m = p.matcher("mail ann@foo, bob@bar");
+            Assert.True(m.find());
+            Assert.True(m.find());
+            Assert.Equal("mail foo/ann, bob@bar", m.replaceFirst("$2/$1"));
         }
 
         [Fact]
@@ -102,6 +106,10 @@ namespace tests {
             Assert.Equal("aaab", m.group());
             Assert.Equal(4, m.end());
             Assert.True(Pattern.compile("AB", Pattern.CASE_INSENSITIVE).matcher("abX").lookingAt());
+            Assert.False(Pattern.compile("x|abc").matcher("zzabc").lookingAt());
+            Assert.False(Pattern.compile("^x|c$").matcher("abc").lookingAt());
+            Assert.False(Pattern.compile("b", Pattern.MULTILINE).matcher("a\nb").lookingAt());
+            Assert.True(Pattern.compile("a # comment", Pattern.COMMENTS).matcher("ab").lookingAt());
         }
 
         [Fact]

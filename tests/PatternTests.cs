@@ -25,6 +25,11 @@ namespace tests {
             Assert.False(Pattern.matches("a+b", "ba"));
             Assert.True(Pattern.compile("\\d+").matcher("42").matches());
             Assert.False(Pattern.compile("\\d+").matcher("x").matches());
+            Assert.False(Pattern.matches("a+b", "xaab"));
+            Matcher m = Pattern.compile("(.*?)\\.txt").matcher("a.txt.txt");
+            Assert.True(m.matches());
+            Assert.Equal("a.txt", m.group(1));
+            Assert.True(Pattern.compile("a b # comment", Pattern.COMMENTS).matcher("ab").matches());
         }
 
         [Fact]
@@ -32,13 +37,17 @@ namespace tests {
             Pattern p = Pattern.compile(",\\s*");
             Assert.Equal(new String[] { "a", "b", "c" }, p.split("a, b,c"));
             Assert.Equal(new String[] { "a", "b,c" }, p.split("a, b,c", 2));
+            Assert.Equal(new String[] { "a", "b" }, p.split("a, b, ,"));
+            Assert.Equal(new String[] { "a", "b", "", "" }, p.split("a, b, ,", -1));
+            Assert.Equal(new String[] { "a", "b" }, Pattern.compile("(,)").split("a,b"));
+            Assert.Equal(new String[] { "Hello", "World" }, Pattern.compile("(?=[A-Z])").split("HelloWorld"));
         }
 
         [Fact]
         public void Quote() {
             Assert.True(Pattern.compile(Pattern.quote("1+1=2?")).matcher("is 1+1=2?").find());
             Assert.False(Pattern.compile(Pattern.quote("a.c")).matcher("abc").find());
-            Assert.Equal("a\\$1\\\\b", Matcher.quoteReplacement("a$1\\b"));
+            Assert.Equal("x a$1\\b", Pattern.compile("y").matcher("x y").replaceAll(Matcher.quoteReplacement("a$1\\b")));
         }
 
         [Fact]

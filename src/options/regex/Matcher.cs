@@ -76,7 +76,10 @@ namespace java.util.regex {
         }
         
         public virtual bool matches() {
-            bool graph = this.the_match.Success;
+            // (?x) and the line break end a COMMENTS pattern's trailing comment before the closing parenthesis
+            System.Text.RegularExpressions.Match m = new System.Text.RegularExpressions.Regex("\\A(?:"+this.the_pattern.pattern()+"(?x)\n)\\z", this.the_pattern.the_regex.Options).Match(this.the_seq);
+            if (m.Success) { this.the_match = m; }
+            bool graph = m.Success;
             return graph;
         }
         
@@ -104,9 +107,9 @@ namespace java.util.regex {
             bool startonly = startmatched;
             bool endmatched; 
             if (startmatched & (endmatched = expr.EndsWith("$"))) {
-                return this.the_match.Success;
+                return this.the_first_match.Success && this.the_first_match.Index == 0;
             }
-            expr = new System.Text.StringBuilder((startonly ? "" : "^")).Append(expr).ToString();
+            expr = new System.Text.StringBuilder("\\A(?:").Append(expr).Append("(?x)\n)").ToString();
             return (this.the_match = new System.Text.RegularExpressions.Regex(expr, this.the_pattern.the_regex.Options).Match(this.the_seq)).Success;
         }
         
@@ -115,8 +118,8 @@ namespace java.util.regex {
             for (int i = 0; i<r.Length; i++) {
                 char c = r[i];
                 switch (c) {
-                    case '\\': case '$': {
-                        buf.append('\\');
+                    case '$': {
+                        buf.append('$');
                         break;
                     }
                 }
@@ -144,6 +147,7 @@ namespace java.util.regex {
         
         public virtual string replaceFirst(string r) {
             int idx;
+            this.reset();
             if (this.the_match.Success) {
                 var buf = new java.lang.StringBuffer();
                 buf.append(this.the_seq.Substring(0, idx = this.the_match.Index));

@@ -63,12 +63,21 @@ namespace java.util.regex {
         }
         
         public virtual String[] split(String seq, int count) {
-            String[] graph = this.the_regex.Split(seq, count);
+            var list = new System.Collections.Generic.List<String>();
+            int lastend = 0;
+            for (System.Text.RegularExpressions.Match m = this.the_regex.Match(seq); m.Success && list.Count != count-1; m = m.NextMatch()) {
+                if (m.Index+m.Length == 0) { continue; }
+                list.Add(seq.Substring(lastend, m.Index-lastend));
+                lastend = m.Index+m.Length;
+            }
+            list.Add(seq.Substring(lastend));
+            while (count == 0 && lastend > 0 && list.Count > 0 && list[list.Count-1].Length == 0) { list.RemoveAt(list.Count-1); }
+            String[] graph = list.ToArray();
             return graph;
         }
         
         public virtual String[] split(String seq) {
-            String[] graph = this.the_regex.Split(seq);
+            String[] graph = this.split(seq, 0);
             return graph;
         }
         
