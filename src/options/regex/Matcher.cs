@@ -104,11 +104,11 @@ namespace java.util.regex {
         public virtual bool lookingAt() {
             System.String expr = this.the_pattern.pattern();
             bool startmatched = expr.StartsWith("^");
-            bool startonly = startmatched;
             bool endmatched; 
             if (startmatched & (endmatched = expr.EndsWith("$"))) {
                 return this.the_first_match.Success && this.the_first_match.Index == 0;
             }
+            // (?x) and the line break close the group as in matches()
             expr = new System.Text.StringBuilder("\\A(?:").Append(expr).Append("(?x)\n)").ToString();
             return (this.the_match = new System.Text.RegularExpressions.Regex(expr, this.the_pattern.the_regex.Options).Match(this.the_seq)).Success;
         }
