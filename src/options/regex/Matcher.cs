@@ -103,9 +103,7 @@ namespace java.util.regex {
         
         public virtual bool lookingAt() {
             System.String expr = this.the_pattern.pattern();
-            bool startmatched = expr.StartsWith("^");
-            bool endmatched; 
-            if (startmatched & (endmatched = expr.EndsWith("$"))) {
+            if (expr.StartsWith("^") && expr.EndsWith("$")) {
                 return this.the_first_match.Success && this.the_first_match.Index == 0;
             }
             // (?x) and the line break close the group as in matches()
