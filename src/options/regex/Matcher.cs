@@ -85,9 +85,7 @@ namespace java.util.regex {
         
         public virtual bool find() {
             if (this.in_find) {
-                System.Text.RegularExpressions.Match m;
-                this.the_match = m = this.the_match.NextMatch();
-                return m.Success;
+                return (this.the_match = this.the_match.NextMatch()).Success;
             }
             else {
                 this.in_find = true;
