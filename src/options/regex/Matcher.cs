@@ -169,11 +169,11 @@ namespace java.util.regex {
         }
         
         public override string ToString() {
-            String gexpr = this.the_seq;
-            if (gexpr.Length>35) { gexpr = new System.Text.StringBuilder(gexpr.Substring(0, 32)).Append("...").ToString(); }
+            String seq = this.the_seq;
+            if (seq.Length>35) { seq = new System.Text.StringBuilder(seq.Substring(0, 32)).Append("...").ToString(); }
             String expr = this.the_pattern.pattern();
             if (expr.Length>35) { expr = new System.Text.StringBuilder(expr.Substring(0, 32)).Append("...").ToString(); }
-            return new System.Text.StringBuilder().Append("'").Append(gexpr).Append("'=~/").Append(expr).Append("/").ToString();
+            return new System.Text.StringBuilder().Append("'").Append(seq).Append("'=~/").Append(expr).Append("/").ToString();
         }
         
         [com.ms.vjsharp.cor.JavaFlags(0)]
