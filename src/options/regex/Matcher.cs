@@ -134,7 +134,7 @@ namespace java.util.regex {
                 buf.append(this.the_seq.Substring(lastend, start-lastend));
                 lastend = start+this.the_match.Length;
                 start = this.the_seq.Length;
-                buf.append(the_match.Result(r));
+                buf.append(this.the_match.Result(r));
                 this.the_match = this.the_match.NextMatch();
             }
             buf.append(this.the_seq.Substring(lastend, start-lastend));

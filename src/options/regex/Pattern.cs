@@ -36,7 +36,7 @@ namespace java.util.regex {
         }
         
         public virtual String pattern() {
-            String graph = ToString();
+            String graph = this.ToString();
             return graph;
         }
         
