@@ -35,7 +35,7 @@ namespace java.util.regex {
         }
         
         public virtual Matcher reset(java.lang.CharSequence newseq) {
-            this.the_match = (this.the_first_match = this.the_pattern.the_regex.Match(this.the_seq = newseq.ToString()));
+            this.the_match = this.the_first_match = this.the_pattern.the_regex.Match(this.the_seq = newseq.ToString());
             return this.reset();
         }
         
@@ -100,7 +100,7 @@ namespace java.util.regex {
         }
         
         public virtual bool lookingAt() {
-            System.String expr = this.the_pattern.pattern();
+            String expr = this.the_pattern.pattern();
             if (expr.StartsWith("^") && expr.EndsWith("$")) {
                 return this.the_first_match.Success && this.the_first_match.Index == 0;
             }
